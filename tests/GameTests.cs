@@ -6,9 +6,7 @@ using Xunit;
 
 public class GameTests : SceneTest
 {
-    readonly string opened;
-
-    public GameTests() => opened = Run("scene Game");
+    public GameTests() => Run("scene Game");
 
     static Transform Plane => Find<Transform>("Paper Airplane");
 
