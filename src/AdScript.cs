@@ -54,8 +54,8 @@ public class AdScript : MonoBehaviour
          // Clean up the ad view
          sceneDone = true;
          Debug.Log("onDestroy");
-         // Only a view that finished loading is disposed here.
-         if (adLoaded) {
+         // Disposed whether or not it finished loading.
+         if (adView != null) {
               Debug.Log("foundAdview");
                adView.Dispose();
          }

@@ -143,6 +143,7 @@ public class PaperPlaneAnimation : MonoBehaviour {
         transform.localPosition = new Vector3(transform.localPosition.x, currPos - 3.25f, 0);
     }
     void OnTriggerEnter2D(Collider2D other) {
+        if (gameOver) return;
 
         if (other.GetComponent<ScoreBoost>()) {
             // A score pickup adds 4 points, that is 16 seconds of survival.

@@ -132,6 +132,7 @@ public class PaperPlaneAnimationTutorial : MonoBehaviour {
         transform.localPosition = new Vector3(transform.localPosition.x, currPos - 3.25f, 0);
     }
     void OnTriggerEnter2D(Collider2D other) {
+        if (gameOver) return;
         if (other.GetComponent<ScoreBoost>()) {
             // Tutorial pickups give 10 points, unlike 4 in the game.
             currentScore += 10;

@@ -162,7 +162,12 @@ public class GameTests : SceneTest
         Assert.Equal("Game Over!", Find<Text>("Game Over").text);
         Assert.Equal(1, PlayerPrefs.GetInt("Score"));
         var height = Plane.position.y;
-        Assert.DoesNotContain("scene:", Run("wait 2.9"));
+        // What the falling plane touches then is left alone.
+        var pickup = Drop<ScoreBoost>("Score Powerup", 0, 50, 50);
+        Drop<ScrollSpeed>("Rain Drop", 0, 67, 112);
+        Assert.DoesNotContain("sound:", Run("wait 0.1"));
+        Assert.True(pickup);
+        Assert.DoesNotContain("scene:", Run("wait 2.8"));
         Assert.True(Plane.position.y < height);
         Assert.Contains("scene: Game Over", Run("wait 0.2"));
     }
