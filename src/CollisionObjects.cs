@@ -73,8 +73,8 @@ public class CollisionObjects : MonoBehaviour
     }
 
     IEnumerator createRainDrops() {
-        int height = (int) System.Math.Round(112.5);
-        int width = (int) System.Math.Round(67.5);
+        int height = 112;
+        int width = 68;
         // The upper bound is exclusive, but for equal ints it returns 2, so every row has exactly
         // two drops.
         int randomNumber = Random.Range(2, 2);
@@ -125,7 +125,7 @@ public class CollisionObjects : MonoBehaviour
 
             // Starts between one and two heights above the top edge so the drop slides in from off
             // screen.
-            panel.GetComponent<RectTransform>().position = new Vector3(xPositions[numDrops], (int) (Screen.height + 2*height - Random.Range(0,height)), 0);
+            panel.GetComponent<RectTransform>().position = new Vector3(xPositions[numDrops], Screen.height + 2*height - Random.Range(0,height), 0);
             
             // Moved to the front of the sibling list so it renders behind later siblings such as
             // the plane.
@@ -158,7 +158,7 @@ public class CollisionObjects : MonoBehaviour
 
         // Keeps a full extra width of margin at each side, e.g. x from 75 to Screen.width − 75 for
         // a 50-pixel icon.
-        panel.GetComponent<RectTransform>().position = new Vector3(Random.Range(width/2f + width, Screen.width - width/2f - width), (int) (Screen.height + 2*height - Random.Range(0,height)), 0);
+        panel.GetComponent<RectTransform>().position = new Vector3(Random.Range(width/2f + width, Screen.width - width/2f - width), Screen.height + 2*height - Random.Range(0,height), 0);
         
         panel.transform.SetAsFirstSibling();
 
@@ -186,7 +186,7 @@ public class CollisionObjects : MonoBehaviour
 
         panel.GetComponent<RectTransform>().localScale = new Vector3(1,1,1);
 
-        panel.GetComponent<RectTransform>().position = new Vector3(Random.Range(width/2f + width, Screen.width - width/2f - width), (int) (Screen.height + 2*height - Random.Range(0,height)), 0);
+        panel.GetComponent<RectTransform>().position = new Vector3(Random.Range(width/2f + width, Screen.width - width/2f - width), Screen.height + 2*height - Random.Range(0,height), 0);
         
         panel.transform.SetAsFirstSibling();
 

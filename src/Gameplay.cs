@@ -45,7 +45,7 @@ public class Gameplay : MonoBehaviour {
                 // Snapping to leftMost before swapping the sprite lets the new number slide in
                 // from the left toward center.
                 GameObject.Find("Countdown").transform.localPosition = leftMost;
-                GameObject.Find("Countdown").GetComponent<Image>().sprite = (Sprite)two;
+                GameObject.Find("Countdown").GetComponent<Image>().sprite = two;
                 twoRanYet = true;
             } else {
                 GameObject.Find("Countdown").transform.localPosition = Vector3.Lerp(leftMost, center, 5 * time);
@@ -64,7 +64,7 @@ public class Gameplay : MonoBehaviour {
             if (!oneRanYet) {
                 time = 0;
                 GameObject.Find("Countdown").transform.localPosition = leftMost;
-                GameObject.Find("Countdown").GetComponent<Image>().sprite = (Sprite)one;
+                GameObject.Find("Countdown").GetComponent<Image>().sprite = one;
                 oneRanYet = true;
             } else {
                 GameObject.Find("Countdown").transform.localPosition = Vector3.Lerp(leftMost, center, 5 * time);
@@ -83,7 +83,7 @@ public class Gameplay : MonoBehaviour {
             if (!goRanYet) {
                 time = 0;
                 GameObject.Find("Countdown").transform.localPosition = leftMost;
-                GameObject.Find("Countdown").GetComponent<Image>().sprite = (Sprite)go;
+                GameObject.Find("Countdown").GetComponent<Image>().sprite = go;
                 goRanYet = true;
             } else {
                 GameObject.Find("Countdown").transform.localPosition = Vector3.Lerp(leftMost, center, 5 * time);

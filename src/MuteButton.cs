@@ -11,7 +11,7 @@ public class MuteButton : MonoBehaviour {
     // Use this for initialization
     void Start() {
         if (PlayerPrefs.GetInt("Mute Status", 1) != 1) {
-            muteButton.image.sprite = (Sprite)mutedImage;
+            muteButton.image.sprite = mutedImage;
             AudioListener.pause = true;
         }
     }
@@ -24,11 +24,11 @@ public class MuteButton : MonoBehaviour {
     public void clickedMute() {
         // Toggles by comparing sprite names, so the two sprites need different names.
         if (muteButton.image.sprite.name == unmutedImage.name) {
-            muteButton.image.sprite = (Sprite)mutedImage;
+            muteButton.image.sprite = mutedImage;
             AudioListener.pause = true;
             PlayerPrefs.SetInt("Mute Status", 0);
         } else {
-            muteButton.image.sprite = (Sprite)unmutedImage;
+            muteButton.image.sprite = unmutedImage;
             AudioListener.pause = false;
             PlayerPrefs.SetInt("Mute Status", 1);
         }

@@ -51,10 +51,10 @@ public class PaperPlaneAnimationTutorial : MonoBehaviour {
         if (myWindPhases.Count == 0) {
             switch (numberOfBlows) {
                 case 1:
-                    GameObject.Find("Tutorial Slide").GetComponent<Image>().sprite = (Sprite)secondSprite;
+                    GameObject.Find("Tutorial Slide").GetComponent<Image>().sprite = secondSprite;
                     break;
                 case 2:
-                    GameObject.Find("Tutorial Slide").GetComponent<Image>().sprite = (Sprite)thirdSprite;
+                    GameObject.Find("Tutorial Slide").GetComponent<Image>().sprite = thirdSprite;
                     break;
             }
         }
