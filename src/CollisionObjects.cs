@@ -112,8 +112,7 @@ public class CollisionObjects : MonoBehaviour
             // drops do not overlap horizontally.
             while (overlappingXpos) {
                 overlappingXpos = false;
-                xPositions[numDrops] = Random. 
-                    Range(width/2f, Screen.width - width/2f);
+                xPositions[numDrops] = Random.Range(width/2f, Screen.width - width/2f);
                 for (int i = 0; i < xPositions.Length; ++i)
                     if (numDrops != i && xPositions[numDrops] > xPositions[i] - width && xPositions[numDrops] < xPositions[i] + width){ 
                             overlappingXpos = true;
