@@ -16,8 +16,7 @@ public class AdScript : MonoBehaviour
 
     void Awake() {
         // The placement id here is a placeholder and must be replaced before ads can be served.
-        AdView ad = new AdView("YOUR_PLACEMENT_ID", AdSize.BANNER_HEIGHT_50);
-        adView = ad;
+        adView = new AdView("YOUR_PLACEMENT_ID", AdSize.BANNER_HEIGHT_50);
 
         // Register the ad view for logging and with the Game Object for callbacks.
         adView.Register(gameObject);
@@ -30,17 +29,17 @@ public class AdScript : MonoBehaviour
                 adView.Show(AdUtility.height());
             }
         });
-        ad.AdViewDidFailWithError = (delegate (string error) {
+        adView.AdViewDidFailWithError = (delegate (string error) {
             Debug.Log("Ad view failed to load with error: " + error);
         });
-        ad.AdViewWillLogImpression = (delegate () {
+        adView.AdViewWillLogImpression = (delegate () {
             Debug.Log("Ad view logged impression.");
         });
-        ad.AdViewDidClick = (delegate () {
+        adView.AdViewDidClick = (delegate () {
             Debug.Log("Ad view clicked.");
         });
 
-        ad.LoadAd();
+        adView.LoadAd();
     }
 
     void Update() {
